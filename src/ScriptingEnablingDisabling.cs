@@ -3,7 +3,7 @@ using UnityEngine;
 public class ScriptingEnablingDisabling : MonoBehaviour {
 
   public childrenAnim childanim;
-  public ChildrenMov   childmov;
+  public PlayerChildHandler   childmov;
 
    void Start () {
 

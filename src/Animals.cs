@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The animals' script type.
+/// </summary>
+public class Animals : MonoBehaviour {
+}

@@ -1,0 +1,5 @@
+// A plain stand-in for the Unity engine.
+namespace UnityEngine;
+
+public class AudioClip : Object {
+}

@@ -1,0 +1,23 @@
+// A plain stand-in for the Unity engine.
+namespace UnityEngine;
+
+/// <summary>
+/// Each frame it moves its object straight toward the destination at speed; there is no navmesh.
+/// </summary>
+public class NavMeshAgent : Behaviour {
+	public float speed = 3.5f;
+	public float remainingDistance;
+	Vector3? destination;
+
+	public void SetDestination(Vector3 target) {
+		destination = target;
+		remainingDistance = (target - transform.position).magnitude;
+	}
+
+	void Update() {
+		if (destination != null) {
+			transform.position = Vector3.MoveTowards(transform.position, destination.Value, speed * Time.deltaTime);
+			remainingDistance = (destination.Value - transform.position).magnitude;
+		}
+	}
+}
