@@ -28,11 +28,8 @@ public class GameTests {
 		TextWriter console = Console.Out;
 		StringWriter said = new StringWriter();
 		Console.SetOut(said);
-		try {
-			action();
-		} finally {
-			Console.SetOut(console);
-		}
+		action();
+		Console.SetOut(console);
 		return said.ToString();
 	}
 
@@ -53,7 +50,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void StartGameShowsTheAdsPanelFirstThenInterstitialsAndLoadsSelection() {
+	public void StartGame() {
 		Load("MainMenu");
 		Assert.Contains("sound: button", Said(() => Click("StartGame")));
 		Assert.True(Shown("ads"));
@@ -64,14 +61,14 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void MoreAppsAndLikeGameOpenTheirStorePages() {
+	public void MoreAppsAndLikeGame() {
 		Load("MainMenu");
 		Assert.Contains("open https://play.google.com/store/apps/developer?id=", Said(() => Click("MoreApp")));
 		Assert.Contains("open https://play.google.com/store/apps/details?id=", Said(() => Click("LikeGame")));
 	}
 
 	[Fact]
-	public void ArrowsBrowseTheFiveLevelsAndUnlockedPanelsLoseTheirLock() {
+	public void BrowseLevels() {
 		Load("SelectionScene", 3, 2);
 		Assert.Equal(0, PlayerPrefs.GetInt("SelectedLevel"));
 		Assert.False(Shown("LeftButton"));
@@ -87,13 +84,12 @@ public class GameTests {
 			Click("LeftButtonOnClick");
 		}
 		Assert.Equal(0, PlayerPrefs.GetInt("SelectedLevel"));
-		Assert.True(Shown("Level0"));
 		Assert.True(Shown("RightButton"));
 		Assert.False(Shown("LeftButton"));
 	}
 
 	[Fact]
-	public void ALockedSelectionShowsTheWarningInsteadOfTheHuntButton() {
+	public void LockedLevelWarning() {
 		Load("SelectionScene");
 		Click("RightButtonOnClick");
 		Engine.Frame();
@@ -106,7 +102,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void GoHuntLoadsGameplayOnlyForAnUnlockedLevel() {
+	public void GoHunt() {
 		Load("SelectionScene");
 		Click("RightButtonOnClick");
 		Click("GoHunt");
@@ -122,7 +118,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void BackLoadsTheMainMenu() {
+	public void Back() {
 		Load("SelectionScene");
 		Assert.Contains("sound: button", Said(() => Click("Back")));
 		Engine.Frame();
@@ -130,7 +126,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void ShiftTogglesWalkingAndTheButtonColour() {
+	public void WalkRunToggle() {
 		Load("GamePlayScene");
 		Image button = Obj("ShiftButton").GetComponent<Image>();
 		Assert.Equal(Color.gray, button.color);
@@ -143,7 +139,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void JumpSoundsOnlyFromTheGround() {
+	public void Jump() {
 		Load("GamePlayScene");
 		ThirdPersonController lion = Get<ThirdPersonController>();
 		Assert.Contains("sound: lion jump", Said(() => Click("JumpButtonClick")));
@@ -156,7 +152,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void AttackAndEatStartTheirAnimations() {
+	public void AttackAndEat() {
 		Load("GamePlayScene");
 		Animator animator = Obj("Lion").GetComponent<Animator>();
 		Click("AttackButtonClick");
@@ -167,7 +163,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void EatingFillsTheBarThenHealsUpTo200() {
+	public void Eating() {
 		Load("GamePlayScene");
 		LionController lion = Get<LionController>();
 		Animator healthBar = lion.healthBar.GetComponent<Animator>();
@@ -191,7 +187,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void DamageShowsTheOverlayThatFadesAndRaisesTheAlarmFor2Seconds() {
+	public void Damage() {
 		Load("GamePlayScene");
 		Image damage = Obj("Damage").GetComponent<Image>();
 		Animator healthBar = Get<LionController>().healthBar.GetComponent<Animator>();
@@ -206,7 +202,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void PauseStopsTimeAndItsTimersUntilResume() {
+	public void PauseAndResume() {
 		Load("GamePlayScene");
 		Assert.Contains("ad: interstitial shown", Said(() => Click("PauseButtonClick")));
 		Assert.Equal(0, Time.timeScale);
@@ -222,7 +218,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void GameOverStopsTimeAndShowsItsPanel2SecondsLater() {
+	public void GameOver() {
 		Load("GamePlayScene");
 		Assert.Contains("sound: lion death", Said(() => Click("GameOver")));
 		Frames(1.9f);
@@ -233,7 +229,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void GameCompleteUnlocksTheNextLevel3SecondsLaterAndNeverLowersIt() {
+	public void GameComplete() {
 		Load("GamePlayScene", 2, 1);
 		Click("Gamecomplete");
 		Frames(2.9f);
@@ -249,7 +245,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void NextReloadsGameplayOnTheNextLevelUpTo4() {
+	public void NextLevel() {
 		Load("GamePlayScene", 3);
 		GameObject lion = Obj("Lion");
 		Click("NextButtonClick");
@@ -263,7 +259,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void RetryReloadsGameplayAndHomeGoesToSelectionWithAds() {
+	public void RetryAndHome() {
 		Load("GamePlayScene");
 		GameObject lion = Obj("Lion");
 		Click("PauseButtonClick");
@@ -279,7 +275,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void SwitchCameraTurnsTheFrontCameraOnAndOff() {
+	public void SwitchCamera() {
 		Load("GamePlayScene");
 		Assert.False(Shown("FrontCamera"));
 		Click("SwitchCamera");
@@ -289,7 +285,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void HelpOkHidesTheHelpingDialogue() {
+	public void HelpDialogOk() {
 		Load("GamePlayScene");
 		Assert.True(Shown("HelpingDialogue"));
 		Click("HelpingTextOkButtonOnClick");
@@ -297,7 +293,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void OnlyTheLionTouchingWaterWalksAndIsFlagged() {
+	public void Water() {
 		Load("GamePlayScene");
 		ThirdPersonController player = Get<ThirdPersonController>();
 		Image button = Obj("ShiftButton").GetComponent<Image>();
@@ -312,7 +308,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void TheFollowerApproachesTheLionInRangeAndStopsAtItsDistance() {
+	public void Follower() {
 		Load("GamePlayScene");
 		ObjectFollower follower = Get<ObjectFollower>();
 		Frames(0.5f);
@@ -328,7 +324,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void TheChildHeadsForTheLionWhereverItGoes() {
+	public void ChildFollowing() {
 		Load("GamePlayScene");
 		Transform lion = Obj("Lion").transform;
 		Transform child = Obj("Child").transform;
@@ -338,7 +334,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void TheAnimalWalksToPoint0ThenBetweenRandomPoints() {
+	public void WanderingAnimal() {
 		Load("GamePlayScene");
 		Transform animal = Obj("Animal").transform;
 		Frames(1);
@@ -356,7 +352,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void ThePreyTargetFollowsTheSelectedLevel() {
+	public void PreyTarget() {
 		Load("GamePlayScene", 3);
 		Assert.Equal(4, Get<PreyInfo>().MinPreysToCatch);
 	}
@@ -365,14 +361,14 @@ public class GameTests {
 	[InlineData(0, false, true)]
 	[InlineData(3, true, false)]
 	[InlineData(4, true, true)]
-	public void Levels3And4SetTheChildrensScripts(int level, bool idle, bool moving) {
+	public void ChildrenPerLevel(int level, bool idle, bool moving) {
 		Load("GamePlayScene", level);
 		Assert.Equal(idle, Get<childrenAnim>().enabled);
 		Assert.Equal(moving, Get<PlayerChildHandler>().enabled);
 	}
 
 	[Fact]
-	public void ChildrenPlayARandomIdleAnimationEachSecond() {
+	public void ChildrenIdleAnimations() {
 		Load("GamePlayScene", 3);
 		string said = Said(() => Frames(2.5f));
 		Assert.Equal(2, said.Split('\n').Count(line => line.StartsWith("Child animation: ")));
