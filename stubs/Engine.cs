@@ -10,7 +10,7 @@ namespace UnityEngine;
 /// The engine's part: the scenes by name, the current scene's objects, and the frame loop.
 /// </summary>
 public static class Engine {
-	public class Invocation {
+	internal class Invocation {
 		public MonoBehaviour target;
 		public string method;
 		public double due;
