@@ -6,18 +6,19 @@ namespace UnityEngine;
 /// </summary>
 public class NavMeshAgent : Behaviour {
 	public float speed = 3.5f;
-	public float remainingDistance;
 	Vector3? destination;
+
+	public float remainingDistance {
+		get { return destination == null ? 0 : (destination.Value - transform.position).magnitude; }
+	}
 
 	public void SetDestination(Vector3 target) {
 		destination = target;
-		remainingDistance = (target - transform.position).magnitude;
 	}
 
 	void Update() {
 		if (destination != null) {
 			transform.position = Vector3.MoveTowards(transform.position, destination.Value, speed * Time.deltaTime);
-			remainingDistance = (destination.Value - transform.position).magnitude;
 		}
 	}
 }
