@@ -23,9 +23,6 @@ public class MainMenuUI : MonoBehaviour
 	{
 		ButtonAudioSource.Play();
 
-		// The scene loads after this frame, so the ad code below still runs.
-		Application.LoadLevel("SelectionScene");
-
         if (PlayerPrefs.GetInt("ACU") == 0)
         {
             ads.SetActive(true);
@@ -34,6 +31,7 @@ public class MainMenuUI : MonoBehaviour
         else 
         {
             AdMediator.showInterstitial();
+            Application.LoadLevel("SelectionScene");
         }
 	}
 	

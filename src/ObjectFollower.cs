@@ -44,7 +44,9 @@ public class ObjectFollower : MonoBehaviour
                 // second.
                 transform.position = Vector3.MoveTowards(target, plChar.transform.position, step);
                 animator.SetFloat("Speed", speed);
+                return;
             }
         }
+        animator.SetFloat("Speed", 0);
     }
 }

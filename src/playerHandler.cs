@@ -21,11 +21,11 @@ public class playerHandler : MonoBehaviour
         agent.SetDestination(currentPosition);
         float distance = agent.remainingDistance;
 
-        // Picks a new point once the agent reports no distance left.
-        if (agent.remainingDistance == 0)
+        // Picks a new point once the agent is within its stopping distance.
+        if (agent.remainingDistance <= agent.stoppingDistance)
         {
-            // Integer Range excludes the upper bound, so only indices 0 to 2 are chosen.
-            int random = Random.Range(0, 3);
+            // Integer Range excludes the upper bound, so any point can be chosen.
+            int random = Random.Range(0, randomPoint.Length);
             currentPosition = randomPoint[random].transform.position;
         }
 

@@ -2,10 +2,12 @@
 namespace UnityEngine;
 
 /// <summary>
-/// Each frame it moves its object straight toward the destination at speed; there is no navmesh.
+/// Each frame it moves its object straight toward the destination at speed, until it is within
+/// stoppingDistance; there is no navmesh.
 /// </summary>
 public class NavMeshAgent : Behaviour {
 	public float speed = 3.5f;
+	public float stoppingDistance;
 	Vector3? destination;
 
 	public float remainingDistance {
@@ -17,7 +19,7 @@ public class NavMeshAgent : Behaviour {
 	}
 
 	void Update() {
-		if (destination != null) {
+		if (destination != null && remainingDistance > stoppingDistance) {
 			transform.position = Vector3.MoveTowards(transform.position, destination.Value, speed * Time.deltaTime);
 		}
 	}

@@ -53,6 +53,8 @@ public class GameTests {
 	public void StartGame() {
 		Load("MainMenu");
 		Assert.Contains("sound: button", Said(() => Click("StartGame")));
+		Engine.Frame();
+		Assert.Equal("MainMenu", Engine.scene);
 		Assert.True(Shown("ads"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ACU"));
 		Assert.Contains("ad: interstitial shown", Said(() => Click("StartGame")));
@@ -317,6 +319,7 @@ public class GameTests {
 		Assert.Equal(2, follower.GetComponent<Animator>().GetFloat("Speed"));
 		Frames(4);
 		Assert.InRange(follower.MinReachDistance, 1, 4.99f);
+		Assert.Equal(0, follower.GetComponent<Animator>().GetFloat("Speed"));
 		Assert.InRange(follower.transform.position.z, follower.MinReachDistance - 0.04f, follower.MinReachDistance);
 		follower.transform.position = new Vector3(0, 0, 10);
 		Frames(0.5f);
@@ -349,6 +352,15 @@ public class GameTests {
 			least = Math.Min(least, animal.position.x);
 		}
 		Assert.Equal(-14, least);
+		Load("GamePlayScene");
+		animal = Obj("Animal").transform;
+		animal.GetComponent<NavMeshAgent>().stoppingDistance = 0.5f;
+		least = 0;
+		for (int i = 0; i < 150; i++) {
+			Engine.Frame();
+			least = Math.Min(least, animal.position.x);
+		}
+		Assert.True(least < -11);
 	}
 
 	[Fact]
