@@ -18,9 +18,6 @@ public class SelectionUI : MonoBehaviour
     void Start()
     {
         Leftbutton.SetActive(false);
-        int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
-        int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
-
 
         // Browsing always restarts at level 0, to match rightButtonCounter starting at 0 with the
         // left arrow hidden.
@@ -117,10 +114,6 @@ public class SelectionUI : MonoBehaviour
 
 
         }
-        if (rightButtonCounter == 4)
-        {
-            rightButtonCounter = 4;
-        }
 
 
         for (int i = 0; i < LevelArr.Length; i++)
@@ -137,7 +130,7 @@ public class SelectionUI : MonoBehaviour
             }
         }
 
-        cal();
+        HideLocks();
         int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
 
         // Leaving level 0 shows the left arrow, and reaching level 4 hides the right one.
@@ -159,10 +152,6 @@ public class SelectionUI : MonoBehaviour
         {
             rightButtonCounter--;
         }
-        if (rightButtonCounter == 0)
-        {
-            rightButtonCounter = 0;
-        }
 
 
         for (int i = 0; i < LevelArr.Length; i++)
@@ -177,9 +166,8 @@ public class SelectionUI : MonoBehaviour
                 LevelArr[i].SetActive(false);
             }
         }
-        cal();
+        HideLocks();
         int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
-        int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
         if (selectedLevel == 0)
         {
             Leftbutton.SetActive(false);
@@ -193,9 +181,10 @@ public class SelectionUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing changes when the selected level is locked.
+    /// Hides the lock (child 0) of each panel up to the selected level. Nothing changes when the
+    /// selected level is locked.
     /// </summary>
-    void cal()
+    void HideLocks()
     {
         int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
         int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
