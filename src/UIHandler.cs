@@ -56,7 +56,7 @@ public class UIHandler : MonoBehaviour {
 		}
 
         // The game starts on the main camera. SwitchCamera toggles the front one on and off.
-        frontCamera.GetComponent<Camera>().gameObject.SetActive(false);
+        frontCamera.gameObject.SetActive(false);
 		PausedController.SetActive(false);
 		GameoverController.SetActive(false);
 		GamecompleteController.SetActive(false);
@@ -133,11 +133,7 @@ public class UIHandler : MonoBehaviour {
 
 	public void EatButtonPressedUI(bool value) {
 		EatButtonPressed = value;
-		if (EatButtonPressed) {
-			Debug.Log ("Button Pressing ..." + value);
-		} else {
-			Debug.Log ("Button Pressing ..." + value);
-		}
+		Debug.Log ("Button Pressing ..." + value);
 	}
 
 	public void ShiftButtonClick() {
@@ -189,13 +185,13 @@ public class UIHandler : MonoBehaviour {
 
     void GamecompleteDone() {
         Time.timeScale = 0;
-        int UnloackedLevels = PlayerPrefs.GetInt("UnlockedLevels");
-        int selectedlevel = PlayerPrefs.GetInt("SelectedLevel");
+        int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
+        int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
         // This only ever raises the unlock count. With level 2 selected and 2 unlocked, it stores
         // 3. Missing keys read as 0.
-        if (selectedlevel + 1 > UnloackedLevels)
+        if (selectedLevel + 1 > unlockedLevels)
         {
-            PlayerPrefs.SetInt("UnlockedLevels", selectedlevel + 1);
+            PlayerPrefs.SetInt("UnlockedLevels", selectedLevel + 1);
         }
         GamecompleteController.SetActive(true);
         AdMediator.showInterstitial();
@@ -272,10 +268,10 @@ public class UIHandler : MonoBehaviour {
     }
     public void SwitchCamera() {
         ButtonAudioSource.Play();
-        if (frontCamera.GetComponent<Camera>().gameObject.activeSelf) {
-            frontCamera.GetComponent<Camera>().gameObject.SetActive(false);
+        if (frontCamera.gameObject.activeSelf) {
+            frontCamera.gameObject.SetActive(false);
         } else {
-            frontCamera.GetComponent<Camera>().gameObject.SetActive(true);
+            frontCamera.gameObject.SetActive(true);
 
         }
     }
