@@ -21,9 +21,7 @@ public class ObjectFollower : MonoBehaviour
 
         // Integer range gives 100 to 499; dividing by 100 makes a stop distance from 1.00 to 4.99,
         // e.g. 250 gives 2.5.
-        int random = Random.Range(100, 500);
-        float randomChild = random / 100f;
-        MinReachDistance = randomChild;
+        MinReachDistance = Random.Range(100, 500) / 100f;
     }
     // Update is called once per frame
     void Update()

@@ -11,7 +11,7 @@ public class playerHandler : MonoBehaviour
     void Start()
     {
         agent = gameObject.GetComponent<NavMeshAgent>();
-        currentPosition = randomPoint[0].transform.position;
+        currentPosition = randomPoint[0].position;
     }
 
     // Update is called once per frame
@@ -19,14 +19,12 @@ public class playerHandler : MonoBehaviour
     {
 
         agent.SetDestination(currentPosition);
-        float distance = agent.remainingDistance;
 
         // Picks a new point once the agent is within its stopping distance.
         if (agent.remainingDistance <= agent.stoppingDistance)
         {
             // Integer Range excludes the upper bound, so any point can be chosen.
-            int random = Random.Range(0, randomPoint.Length);
-            currentPosition = randomPoint[random].transform.position;
+            currentPosition = randomPoint[Random.Range(0, randomPoint.Length)].position;
         }
 
     }
