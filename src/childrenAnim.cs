@@ -16,34 +16,34 @@ public class childrenAnim : MonoBehaviour {
 
 	Animals AnimalController;
 	public Transform Player;
-	bool check;
+	bool idlePlaying;
 	// Use this for initialization
 	void Start () {
 		AnimalController = GetComponent<Animals>();
 		Player = GameObject.FindGameObjectWithTag("Player").transform;
-		check = false;
+		idlePlaying = false;
 		playerPosition = playerpositionn.transform;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// The check flag holds one random idle animation for a second before another is picked,
+		// The idlePlaying flag holds one random idle animation for a second before another is picked,
 		// instead of restarting every frame.
-		if (!check) {
-			check = true;
-			TestIdleAnimRun ();
+		if (!idlePlaying) {
+			idlePlaying = true;
+			PlayRandomIdleAnim ();
 		}
 	}
 
-	void TestIdleAnimRun(){
+	void PlayRandomIdleAnim(){
 		// The upper bound is exclusive, so any index is valid. IdleAnimationNames must not be
 		// empty.
 		int animationIndex = Random.Range (0, IdleAnimationNames.Length);
 		animation.Play (IdleAnimationNames [animationIndex]);
-		Invoke ("checking",1);
+		Invoke ("IdleAnimDone",1);
 	}
 
-	void checking(){
-		check = false;
+	void IdleAnimDone(){
+		idlePlaying = false;
 	}
 }
