@@ -103,7 +103,6 @@ public class SelectionUI : MonoBehaviour
 
     public void RightButtonOnClick()
     {
-        int unlockLevels = PlayerPrefs.GetInt("UnlockedLevels");
         Debug.Log(rightButtonCounter);
         // The counter stays within 0 to 4, so LevelArr needs five panels for every step to update
         // SelectedLevel.
